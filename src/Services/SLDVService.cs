@@ -1,0 +1,43 @@
+using System;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Runtime.CompilerServices;
+using System.Collections.Concurrent;
+using Newtonsoft.Json.Linq;
+using System.Windows.Forms;
+using Microsoft.CSharp.RuntimeBinder;
+using System.Threading;
+using System.Diagnostics.Eventing.Reader;
+using ZALRERIA.Models;
+
+namespace ZALRERIA.Services
+{
+    public partial class SLDVService
+    {
+        public void FillSLDV(string folderPath, ListBox listBox, CancellationToken _token)
+        {
+            //Thu thập dữ liệu từ file excel SLDV vào 1 class
+            SLDVModel loDatTree = ReadSLDVDynamic(folderPath, listBox, _token);
+
+            GlobalHelper.AddDetailRunning(listBox, "-------------------------------------------------------------------------------------------------------------------------------------------------");
+            GlobalHelper.AddDetailRunning(listBox, "🕜Bắt đầu cập nhật dữ liệu cho các phân đoạn");
+            GlobalHelper.AddDetailRunning(listBox, "-------------------------------------------------------------------------------------------------------------------------------------------------");
+            dynamic app = Activator.CreateInstance(Type.GetTypeFromProgID("Excel.Application"));
+            app.Visible = false;
+            app.DisplayAlerts = false;
+
+            try
+            {
+                CapNhatLopDat_DeQuy(folderPath, loDatTree, app, listBox, _token);
+            }
+            finally
+            {
+                try { app?.Quit(); } catch { }
+
+                app = null;
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+            }
+        }
+    }
+}
