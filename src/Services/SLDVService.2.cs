@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ZALRERIA.Models;
 using ZALRERIA.Services;
+using static ZALRERIA.Services.VeMatCatService;
 
 namespace ZALRERIA.Services
 {

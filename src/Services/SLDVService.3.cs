@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using static ZALRERIA.Services.VeMatCatService;
 
 namespace ZALRERIA.Services
 {

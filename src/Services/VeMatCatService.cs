@@ -186,7 +186,7 @@ namespace ZALRERIA.Services
 
             File.WriteAllText(csvPath, sb.ToString(), new UTF8Encoding(encoderShouldEmitUTF8Identifier: false));
         }
-        private static double ToDouble(object v)
+        internal static double ToDouble(object v)
         {
             if (v == null) return 0;
             if (v is double d) return d;
