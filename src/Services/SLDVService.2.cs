@@ -1,4 +1,5 @@
 using System;
+using Microsoft.VisualBasic;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -30,8 +31,7 @@ namespace ZALRERIA.Services
             List<SoilLayer> SoilList = new List<SoilLayer>();
             try
             {
-                Type excelType = Type.GetTypeFromProgID("Excel.Application");
-                excelApp = Activator.CreateInstance(excelType);
+                excelApp = Interaction.CreateObject("Excel.Application");
                 excelApp.Visible = false;
                 excelApp.DisplayAlerts = false;
 

@@ -1,4 +1,5 @@
 using System;
+using Microsoft.VisualBasic;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Runtime.CompilerServices;
@@ -22,7 +23,7 @@ namespace ZALRERIA.Services
             GlobalHelper.AddDetailRunning(listBox, "-------------------------------------------------------------------------------------------------------------------------------------------------");
             GlobalHelper.AddDetailRunning(listBox, "🕜Bắt đầu cập nhật dữ liệu cho các phân đoạn");
             GlobalHelper.AddDetailRunning(listBox, "-------------------------------------------------------------------------------------------------------------------------------------------------");
-            dynamic app = Activator.CreateInstance(Type.GetTypeFromProgID("Excel.Application"));
+            dynamic app = Interaction.CreateObject("Excel.Application");
             app.Visible = false;
             app.DisplayAlerts = false;
 

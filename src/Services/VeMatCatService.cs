@@ -1,5 +1,6 @@
 using MaterialSkin.Controls;
 using System;
+using Microsoft.VisualBasic;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -16,7 +17,7 @@ namespace ZALRERIA.Services
             GlobalHelper.AddDetailRunning(listBox, "-------------------------------------------------------------------------------------------------------------------------------------------------");
             GlobalHelper.AddDetailRunning(listBox, "🕜Bắt đầu tạo mô hình mặt cắt cho các phân đoạn");
             GlobalHelper.AddDetailRunning(listBox, "-------------------------------------------------------------------------------------------------------------------------------------------------");
-            dynamic excelApp = Activator.CreateInstance(Type.GetTypeFromProgID("Excel.Application"));
+            dynamic excelApp = Interaction.CreateObject("Excel.Application");
             excelApp.Visible = false;
             excelApp.DisplayAlerts = false;
 

@@ -1,5 +1,6 @@
 using MaterialSkin.Controls;
 using System;
+using Microsoft.VisualBasic;
 using System.Runtime.CompilerServices;
 using Microsoft.CSharp.RuntimeBinder;
 using System.Drawing;
@@ -16,7 +17,7 @@ namespace ZALRERIA.Services
         {
             _token.ThrowIfCancellationRequested();
             // Tạo Excel
-            dynamic excelApp = Activator.CreateInstance(Type.GetTypeFromProgID("Excel.Application"));
+            dynamic excelApp = Interaction.CreateObject("Excel.Application");
             excelApp.DisplayAlerts = false;
 
             // Tạo Workbook và Worksheet
