@@ -16,15 +16,14 @@ namespace MaterialSkin
     public enum Accent { LightBlue200 = 0x81D4FA }
     public enum TextShade { WHITE = 0xFFFFFF }
 
+    // The dark and light shades of the primary colour are taken and not drawn by this stand-in.
     public class ColorScheme
     {
-        public readonly Color PrimaryColor, DarkPrimaryColor, LightPrimaryColor, AccentColor, TextColor;
+        public readonly Color PrimaryColor, AccentColor, TextColor;
 
         public ColorScheme(Primary primary, Primary darkPrimary, Primary lightPrimary, Accent accent, TextShade textShade)
         {
             PrimaryColor = FromRgb((int)primary);
-            DarkPrimaryColor = FromRgb((int)darkPrimary);
-            LightPrimaryColor = FromRgb((int)lightPrimary);
             AccentColor = FromRgb((int)accent);
             TextColor = FromRgb((int)textShade);
         }
