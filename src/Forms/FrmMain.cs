@@ -227,7 +227,9 @@ namespace ZALRERIA.Forms
                 e.Cancel = true;
                 return;
             }
-            Application.Exit();
+            // Mono raises FormClosing again from Application.Exit; calling it once more would recurse.
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
+                Application.Exit();
         }
 
         private void Guide()
