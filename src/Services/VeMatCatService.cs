@@ -100,6 +100,7 @@ namespace ZALRERIA.Services
                 }
                 finally
                 {
+                    if (workbook != null) workbook.Close(false);
                     GlobalHelper.ReleaseCom(wsTL);
                     GlobalHelper.ReleaseCom(workbook);
                 }

@@ -54,8 +54,12 @@ namespace Excel
         public Workbook this[int index] => _open[index - 1];
         internal Workbook Last => _open.LastOrDefault();
 
+        // As in Excel, a file is refused while another workbook of the same name, from any folder, is open.
         public Workbook Open(string Filename, object UpdateLinks = null, object ReadOnly = null)
         {
+            string name = Path.GetFileName(Filename);
+            if (_open.Any(wb => string.Equals(wb.Name, name, StringComparison.OrdinalIgnoreCase)))
+                throw new COMException($"A document with the name '{name}' is already open.");
             return Track(new Workbook(new XLWorkbook(Filename), Path.GetFullPath(Filename), this));
         }
 

@@ -12,10 +12,11 @@ namespace ZALRERIA.Tests
         public void Model_writes_the_section_points_beside_each_workbook()
         {
             string folder = Xl.TempFolder();
-            // H = 2, Bo = 10, m1 = 1.5, m2 = 2; N-02 has no thickness (3 m), the unnamed row is skipped
-            Xl.Save(Path.Combine(folder, "KM1", "calc.xlsx"), Xl.Column("TL", "G8", 2)
-                .Concat(Xl.Column("TL", "D9", 10, 1.5, 2))
-                .Concat(Xl.Column("TL", "C19", "N-01", "N-02", null, "N-03")).Concat(Xl.Column("TL", "D19", 2.5, null, 9, 4)));
+            // H = 2, Bo = 10, m1 = 1.5, m2 = 2; N-02 has no thickness (3 m), the unnamed row is skipped.
+            // Two folders hold a workbook of the same name, which Excel opens only one at a time.
+            var cells = Xl.Column("TL", "G8", 2).Concat(Xl.Column("TL", "D9", 10, 1.5, 2))
+                .Concat(Xl.Column("TL", "C19", "N-01", "N-02", null, "N-03")).Concat(Xl.Column("TL", "D19", 2.5, null, 9, 4));
+            foreach (string km in new[] { "KM1", "KM2" }) Xl.Save(Path.Combine(folder, km, "calc.xlsx"), cells);
             var listBox = Xl.ListBox();
 
             new VeMatCatService().FillSLDV(folder, listBox, CancellationToken.None);
@@ -25,7 +26,8 @@ namespace ZALRERIA.Tests
             string[] xs = { "0", "25", "28", "38", "42", "67" };
             var expected = new[] { "X,Y", "0,0", "25,0", "28,2", "38,2", "28,0", "38,0", "42,0", "67,0" }
                 .Concat(new[] { "-2.5", "-5.5", "-9.5" }.SelectMany(y => xs.Select(x => x + "," + y)));
-            Assert.Equal(expected, File.ReadAllLines(Path.Combine(folder, "KM1", "calc_points.csv")));
+            foreach (string km in new[] { "KM1", "KM2" })
+                Assert.Equal(expected, File.ReadAllLines(Path.Combine(folder, km, "calc_points.csv")));
             Assert.Contains("✔️Đã tạo: calc_points.csv (26 điểm)", listBox.Items.Cast<string>());
         }
 
