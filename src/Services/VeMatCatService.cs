@@ -194,7 +194,7 @@ namespace ZALRERIA.Services
             if (v is double d) return d;
 
             string s = v.ToString()?.Trim() ?? "0";
-            if (double.TryParse(s, NumberStyles.Any, CultureInfo.InvariantCulture, out var x)) return x;
+            if (double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out var x)) return x;
             if (double.TryParse(s, NumberStyles.Any, CultureInfo.GetCultureInfo("vi-VN"), out x)) return x;
 
             return 0;
