@@ -40,6 +40,7 @@ namespace ZALRERIA.Services
                             values[7] = ws.Range["R10"].Value;
                         }
                         _token.ThrowIfCancellationRequested();
+                        GlobalHelper.ReleaseCom(ws);
                         ws = GlobalHelper.GetSheetSafe(wb, "SD");
 
                         if (ws != null && ws.Visible == -1)
@@ -81,6 +82,7 @@ namespace ZALRERIA.Services
                             values[21] = GlobalHelper.ConvertToDouble(ws.Range["D12"].Value);
                         }
                         _token.ThrowIfCancellationRequested();
+                        GlobalHelper.ReleaseCom(ws);
                         ws = GlobalHelper.GetSheetSafe(wb, "PHD");
                         if (ws != null && ws.Visible == -1)
                         {
@@ -89,6 +91,7 @@ namespace ZALRERIA.Services
                             values[23] = ws.Range["C21"].Value;
                         }
                         _token.ThrowIfCancellationRequested();
+                        GlobalHelper.ReleaseCom(ws);
                         ws = GlobalHelper.GetSheetSafe(wb, "TD");
                         if (ws != null && ws.Visible == -1)
                         {
@@ -98,6 +101,7 @@ namespace ZALRERIA.Services
                             values[26] = GlobalHelper.ConvertToDouble(ws.Range["I68"].Value);
                         }
                         _token.ThrowIfCancellationRequested();
+                        GlobalHelper.ReleaseCom(ws);
                         ws = GlobalHelper.GetSheetSafe(wb, "CDM");
                         if (ws != null && ws.Visible == -1)
                         {
@@ -108,13 +112,16 @@ namespace ZALRERIA.Services
                             values[30] = ws.Range["E22"].Value;
                             values[31] = GlobalHelper.ConvertToDouble(ws.Range["I102"].Value);
                         }
-                        for (int i = 0; i < values.Length; i++)
+                        if (found)
                         {
-                            _token.ThrowIfCancellationRequested();
-                            summaryWs.Cells[lastRow, i + 1].Value = values[i];
+                            for (int i = 0; i < values.Length; i++)
+                            {
+                                _token.ThrowIfCancellationRequested();
+                                summaryWs.Cells[lastRow, i + 1].Value = values[i];
+                            }
+                            lastRow++;
+                            GlobalHelper.AddDetailRunning(listBox, "✔️Tổng hợp xong: " + Path.GetFileName(file));
                         }
-                        lastRow++;
-                        if (found) { GlobalHelper.AddDetailRunning(listBox, "✔️Tổng hợp xong: " + Path.GetFileName(file)); }
                         else
                         {
                             GlobalHelper.AddDetailRunning(listBox, "❌" + Path.GetFileName(file) + " không phải file tính xử lý đất yếu - Bỏ qua!");
@@ -130,6 +137,7 @@ namespace ZALRERIA.Services
                         // Release resources
                         if (wb != null) wb.Close(false);
                         GlobalHelper.ReleaseCom(ws);
+                        GlobalHelper.ReleaseCom(wb);
                     }
                 }
             }

@@ -26,6 +26,8 @@ namespace ZALRERIA.Tests
             Xl.Save(Path.Combine(folder, "KM2", "c.xlsx"), Xl.Column("TL", "C3", "MCKT 3").Concat(Xl.Column("TL", "G9", 2))
                 .Concat(Xl.Column("SD", "F8", 1, 0.9, 0.6, 3.25)).Concat(Xl.Column("CDM", "E19", 12, 250, "Ô vuông", 1.5))
                 .Concat(Xl.Column("CDM", "I102", 0.054)));
+            // No TL sheet: not a calculation workbook, so no row even though it has an SD sheet
+            Xl.Save(Path.Combine(folder, "KM2", "notes.xlsx"), Xl.Column("SD", "F8", 1, 0.9, 0.6, 3.25));
             string output = Xl.TempFolder(), current = Environment.CurrentDirectory;
             Environment.CurrentDirectory = output;
             try
@@ -49,7 +51,7 @@ namespace ZALRERIA.Tests
             object[] c = Row("MCKT 3");
             Assert.Equal(new object[] { 1.0, null, 0.9, null, "FG+ 1.25" }, c.Skip(12).Take(5));
             Assert.Equal(new object[] { 12.0, 250.0, "Ô vuông", 1.5, 0.05 }, c.Skip(27));
-            Assert.Null(names[3]);
+            Assert.All(Xl.Read(book, "TongHop", "A5:AF5"), Assert.Null);
         }
     }
 }
