@@ -85,7 +85,7 @@ namespace ZALRERIA.Services
                             GlobalHelper.AddDetailRunning(listBox, $"       🗑Xóa kết quả phân lớp địa chất cũ");
                             sheetTL.Range["A36", "B79"].Value2 = string.Empty;
                         }
-                        if (sheetQDBD != null)
+                        if (flag && sheetQDBD != null)
                         {
                             var pressures = sldv.SoilDic.Values.First().PressureLevels; 
                             if (pressures != null && pressures.Length == 9)//Nếu pressures không null và có đúng 9 phần tử thì:
@@ -159,7 +159,7 @@ namespace ZALRERIA.Services
                             sheetQDBD.Range["B18", "J27"].Value2 = phanLopCvVal;
                         }
 
-                        if (sheetKCAD != null)
+                        if (flag && sheetKCAD != null)
                         {
                             GlobalHelper.AddDetailRunning(listBox, $"       🖋Cập nhật các lớp kết cấu áo đường");
                             int startRow = 3;
@@ -197,7 +197,7 @@ namespace ZALRERIA.Services
                         }
                         
                         GlobalHelper.AddDetailRunning(listBox, "-------------------------------------------------------------------------------------------------------------------------------------------------");
-                        wb.Save();
+                        if (flag) wb.Save();
                     }
                     catch (OperationCanceledException)
                     {
