@@ -15,8 +15,9 @@ namespace ZALRERIA.Forms
     public partial class FrmMain : MaterialForm
     {
         /// <summary>
-        /// One token source is shared by the export, fill and section-model runs. Each start
-        /// replaces it, so Stop always cancels the most recently started run.
+        /// One token source is shared by the export, fill and section-model runs. A start replaces
+        /// it only once it has been cancelled, so runs started side by side share it and Stop
+        /// cancels them all.
         /// </summary>
         private CancellationTokenSource _cts;
         private readonly XBCService _xbcService;
@@ -44,10 +45,13 @@ namespace ZALRERIA.Forms
 
         private async void btnExport_Click(object sender, EventArgs e)
         {
-            // Dispose the previous source before replacing it. After a run finishes, the old
-            // source is still held here until the next start.
-            _cts?.Dispose();
-            _cts = new CancellationTokenSource();
+            // Dispose a cancelled source before replacing it. One that was never cancelled stays
+            // here for the next start.
+            if (_cts == null || _cts.IsCancellationRequested)
+            {
+                _cts?.Dispose();
+                _cts = new CancellationTokenSource();
+            }
             using (FolderBrowserDialog folderDialog = new FolderBrowserDialog())
             {
                 try
@@ -97,8 +101,11 @@ namespace ZALRERIA.Forms
 
         private async void btnDienSLDV_Click(object sender, EventArgs e)
         {
-            _cts?.Dispose();
-            _cts = new CancellationTokenSource();
+            if (_cts == null || _cts.IsCancellationRequested)
+            {
+                _cts?.Dispose();
+                _cts = new CancellationTokenSource();
+            }
             using (FolderBrowserDialog folderDialog = new FolderBrowserDialog { Description = "Chọn thư mục chứa SLDV.xlsx" })
             {
                 if (folderDialog.ShowDialog() != DialogResult.OK)
@@ -249,8 +256,11 @@ namespace ZALRERIA.Forms
 
         private async void btnVeMatCat_Click(object sender, EventArgs e)
         {
-            _cts?.Dispose();
-            _cts = new CancellationTokenSource();
+            if (_cts == null || _cts.IsCancellationRequested)
+            {
+                _cts?.Dispose();
+                _cts = new CancellationTokenSource();
+            }
             using (FolderBrowserDialog folderDialog = new FolderBrowserDialog { Description = "Chọn thư mục chứa các file tính toán" })
             {
                 if (folderDialog.ShowDialog() != DialogResult.OK)
