@@ -21,13 +21,13 @@ namespace ZALRERIA.Forms
         /// </summary>
         private CancellationTokenSource _cts;
         private readonly XBCService _xbcService;
-        private readonly SLDVService _sLDVService;
+        private readonly SLDVService _sldvService;
         private readonly VeMatCatService _veMatCatService;
         public string ExpiredDate { get; set; }
         public FrmMain()
         {
             _xbcService = new XBCService();
-            _sLDVService = new SLDVService();
+            _sldvService = new SLDVService();
             _veMatCatService = new VeMatCatService();
             InitializeComponent();
             // Áp dụng chủ đề
@@ -119,7 +119,7 @@ namespace ZALRERIA.Forms
                 {
                     GlobalHelper.CloseExcelFilesInFolder(folderPath);
                     await Task.Run(() => {
-                        _sLDVService.FillSLDV(folderPath, lsbSLDV, _cts.Token);
+                        _sldvService.FillSLDV(folderPath, lsbSLDV, _cts.Token);
                     });
                     // After the await the handler is back on the UI thread, so the list box can be
                     // updated directly.
@@ -274,7 +274,7 @@ namespace ZALRERIA.Forms
                 {
                     GlobalHelper.CloseExcelFilesInFolder(folderPath);
                     await Task.Run(() => {
-                        _veMatCatService.FillSLDV(folderPath, lsbVeMatCat, _cts.Token);
+                        _veMatCatService.XuatPointsCsv(folderPath, lsbVeMatCat, _cts.Token);
                     });
                     lsbVeMatCat.Items.Add("✔️Hoàn thành!");
                     // auto-scroll

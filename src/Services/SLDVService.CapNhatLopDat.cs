@@ -26,13 +26,13 @@ namespace ZALRERIA.Services
                     dynamic sheetTL = GlobalHelper.GetSheetSafe(wb, "TL");
                     dynamic sheetQDBD = GlobalHelper.GetSheetSafe(wb, "eCV-P");
                     dynamic sheetKCAD = GlobalHelper.GetSheetSafe(wb, "QDAD");
-                    bool flag = false;
+                    bool hasTL = false;
 
                     try
                     {
                         if (sheetTL != null)
                         {
-                            flag = true;
+                            hasTL = true;
                             GlobalHelper.AddDetailRunning(listBox, $"       🖋Cập nhật số liệu địa chất: γw, Cc, Cr, Pc, modun biến dạng, φCU, C, φ, mô hình");
                             var tenLopData = sheetTL.Range["C19", "C28"].Value2 as object[,];
                             object[][] sl = new object[10][];
@@ -67,25 +67,25 @@ namespace ZALRERIA.Services
                             {
                                 phanLopTrongLuong[i, 0] = sl[i][0];
                             }
-                            var phanLop_0 = new object[10, 8];
+                            var phanLopChiTieu = new object[10, 8];
                             for (int i = 0; i < 10; i++)
                             {
-                                phanLop_0[i, 0] = sl[i][1];
-                                phanLop_0[i, 1] = sl[i][2];
-                                phanLop_0[i, 2] = sl[i][3];
-                                phanLop_0[i, 3] = ToDouble(sl[i][5]) * 250;
-                                phanLop_0[i, 4] = sl[i][4];
-                                phanLop_0[i, 5] = sl[i][5];
-                                phanLop_0[i, 6] = sl[i][6];
-                                phanLop_0[i, 7] = sl[i][7];
+                                phanLopChiTieu[i, 0] = sl[i][1];
+                                phanLopChiTieu[i, 1] = sl[i][2];
+                                phanLopChiTieu[i, 2] = sl[i][3];
+                                phanLopChiTieu[i, 3] = ToDouble(sl[i][5]) * 250;
+                                phanLopChiTieu[i, 4] = sl[i][4];
+                                phanLopChiTieu[i, 5] = sl[i][5];
+                                phanLopChiTieu[i, 6] = sl[i][6];
+                                phanLopChiTieu[i, 7] = sl[i][7];
                             }
                             sheetTL.Range["F19", "F28"].Value2 = phanLopTrongLuong;
-                            sheetTL.Range["I19", "P28"].Value2 = phanLop_0;
+                            sheetTL.Range["I19", "P28"].Value2 = phanLopChiTieu;
 
                             GlobalHelper.AddDetailRunning(listBox, $"       🗑Xóa kết quả phân lớp địa chất cũ");
                             sheetTL.Range["A36", "B79"].Value2 = string.Empty;
                         }
-                        if (flag && sheetQDBD != null)
+                        if (hasTL && sheetQDBD != null)
                         {
                             var pressures = sldv.SoilDic.Values.First().PressureLevels; 
                             if (pressures != null && pressures.Length == 9)//Nếu pressures không null và có đúng 9 phần tử thì:
@@ -159,7 +159,7 @@ namespace ZALRERIA.Services
                             sheetQDBD.Range["B18", "J27"].Value2 = phanLopCvVal;
                         }
 
-                        if (flag && sheetKCAD != null)
+                        if (hasTL && sheetKCAD != null)
                         {
                             GlobalHelper.AddDetailRunning(listBox, $"       🖋Cập nhật các lớp kết cấu áo đường");
                             int startRow = 3;
@@ -187,7 +187,7 @@ namespace ZALRERIA.Services
                             sheetKCAD.Range[$"A{startRow}", $"C{endRow}"].Value2 = kcadArr;
                         }
 
-                        if (flag)
+                        if (hasTL)
                         {
                             GlobalHelper.AddDetailRunning(listBox, "✔️Cập nhật xong: " + Path.GetFileName(filePath));
                         }
@@ -197,7 +197,7 @@ namespace ZALRERIA.Services
                         }
                         
                         GlobalHelper.AddDetailRunning(listBox, "-------------------------------------------------------------------------------------------------------------------------------------------------");
-                        if (flag) wb.Save();
+                        if (hasTL) wb.Save();
                     }
                     catch (OperationCanceledException)
                     {

@@ -66,7 +66,7 @@ namespace ZALRERIA.Services
                             continue;
                         }
 
-                        SoilLayer SoilLayer1 = new SoilLayer()
+                        SoilLayer soilLayer = new SoilLayer()
                         {
                             Layer = tenlop,
                             Gamma = ToDouble(worksheetSLDC.Cells[row, 2]?.Value2),
@@ -84,18 +84,18 @@ namespace ZALRERIA.Services
                         for (int k = 0; k < 9; k++)
                         {
                             _token.ThrowIfCancellationRequested();
-                            SoilLayer1.VoidRatioE0[k] = ToDouble(worksheetSLDC.Cells[row, 10 + k]?.Value2);
+                            soilLayer.VoidRatioE0[k] = ToDouble(worksheetSLDC.Cells[row, 10 + k]?.Value2);
                         }
                         for (int k = 0; k < 9; k++)
                         {
                             _token.ThrowIfCancellationRequested();
-                            SoilLayer1.Cv[k] = ToDouble(worksheetSLDC.Cells[row, 19 + k]?.Value2);
+                            soilLayer.Cv[k] = ToDouble(worksheetSLDC.Cells[row, 19 + k]?.Value2);
                         }
-                        if (SoilList.Any(s => s.Layer == SoilLayer1.Layer))
+                        if (SoilList.Any(s => s.Layer == soilLayer.Layer))
                         {
-                            throw new Exception("Số liệu đầu vào có 2 lớp đất đều có tên là " + SoilLayer1.Layer);
+                            throw new Exception("Số liệu đầu vào có 2 lớp đất đều có tên là " + soilLayer.Layer);
                         }
-                        SoilList.Add(SoilLayer1);
+                        SoilList.Add(soilLayer);
                     }
                     GlobalHelper.AddDetailRunning(listBox, $"📖 Đọc số liệu các lớp kết cấu áo đường...");
                 }

@@ -12,7 +12,7 @@ namespace ZALRERIA.Services
 {
     public class VeMatCatService
     {
-        public void FillSLDV(string folderPath, ListBox listBox, CancellationToken _token)
+        public void XuatPointsCsv(string folderPath, ListBox listBox, CancellationToken _token)
         {
             GlobalHelper.AddDetailRunning(listBox, "-------------------------------------------------------------------------------------------------------------------------------------------------");
             GlobalHelper.AddDetailRunning(listBox, "🕜Bắt đầu tạo mô hình mặt cắt cho các phân đoạn");

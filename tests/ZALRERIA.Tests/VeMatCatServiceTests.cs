@@ -19,7 +19,7 @@ namespace ZALRERIA.Tests
             foreach (string km in new[] { "KM1", "KM2" }) Xl.Save(Path.Combine(folder, km, "calc.xlsx"), cells);
             var listBox = Xl.ListBox();
 
-            new VeMatCatService().FillSLDV(folder, listBox, CancellationToken.None);
+            new VeMatCatService().XuatPointsCsv(folder, listBox, CancellationToken.None);
 
             // x: 0, 25, 25 + 1.5*2 = 28, 28 + 10 = 38, 38 + 2*2 = 42, 42 + 25 = 67; crest at y = H;
             // layer bottoms at -2.5, -5.5, -9.5
@@ -38,7 +38,7 @@ namespace ZALRERIA.Tests
             Xl.Save(Path.Combine(folder, "calc.xlsx"), Xl.Column("TL", "G8", 0).Concat(Xl.Column("TL", "C19", "N-01")));
             var listBox = Xl.ListBox();
 
-            new VeMatCatService().FillSLDV(folder, listBox, CancellationToken.None);
+            new VeMatCatService().XuatPointsCsv(folder, listBox, CancellationToken.None);
 
             Assert.False(File.Exists(Path.Combine(folder, "calc_points.csv")));
             Assert.Contains("❌H/m1/m2 không hợp lệ (H=G8, m1=D10, m2=D11) - Bỏ qua: calc.xlsx", listBox.Items.Cast<string>());
