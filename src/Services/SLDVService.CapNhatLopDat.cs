@@ -196,7 +196,7 @@ namespace ZALRERIA.Services
                             GlobalHelper.AddDetailRunning(listBox, "❌" + Path.GetFileName(filePath) + " không phải file tính toán xử lý nền - Bỏ qua!");
                         }
                         
-                        GlobalHelper.AddDetailRunning(listBox, "-------------------------------------------------------------------------------------------------------------------------------------------------");
+                        GlobalHelper.AddDetailRunning(listBox, Constants.Icon.Space);
                         if (hasTL) wb.Save();
                     }
                     catch (OperationCanceledException)

@@ -20,9 +20,9 @@ namespace ZALRERIA.Services
             //Thu thập dữ liệu từ file excel SLDV vào 1 class
             SLDVModel loDatTree = ReadSLDVDynamic(folderPath, listBox, _token);
 
-            GlobalHelper.AddDetailRunning(listBox, "-------------------------------------------------------------------------------------------------------------------------------------------------");
+            GlobalHelper.AddDetailRunning(listBox, Constants.Icon.Space);
             GlobalHelper.AddDetailRunning(listBox, "🕜Bắt đầu cập nhật dữ liệu cho các phân đoạn");
-            GlobalHelper.AddDetailRunning(listBox, "-------------------------------------------------------------------------------------------------------------------------------------------------");
+            GlobalHelper.AddDetailRunning(listBox, Constants.Icon.Space);
             dynamic app = Interaction.CreateObject("Excel.Application");
             app.Visible = false;
             app.DisplayAlerts = false;

@@ -14,9 +14,9 @@ namespace ZALRERIA.Services
     {
         public void XuatPointsCsv(string folderPath, ListBox listBox, CancellationToken _token)
         {
-            GlobalHelper.AddDetailRunning(listBox, "-------------------------------------------------------------------------------------------------------------------------------------------------");
+            GlobalHelper.AddDetailRunning(listBox, Constants.Icon.Space);
             GlobalHelper.AddDetailRunning(listBox, "🕜Bắt đầu tạo mô hình mặt cắt cho các phân đoạn");
-            GlobalHelper.AddDetailRunning(listBox, "-------------------------------------------------------------------------------------------------------------------------------------------------");
+            GlobalHelper.AddDetailRunning(listBox, Constants.Icon.Space);
             dynamic excelApp = Interaction.CreateObject("Excel.Application");
             excelApp.Visible = false;
             excelApp.DisplayAlerts = false;
@@ -57,7 +57,7 @@ namespace ZALRERIA.Services
                     if (wsTL == null)
                     {
                         GlobalHelper.AddDetailRunning(listBox, "❌Không có sheet TL - Bỏ qua: " + Path.GetFileName(file));
-                        GlobalHelper.AddDetailRunning(listBox, "-------------------------------------------------------------------------------------------------------------------------------------------------");
+                        GlobalHelper.AddDetailRunning(listBox, Constants.Icon.Space);
                         continue;
                     }
 
@@ -69,7 +69,7 @@ namespace ZALRERIA.Services
                     if (H <= 0 || m1 < 0 || m2 < 0)
                     {
                         GlobalHelper.AddDetailRunning(listBox, "❌H/m1/m2 không hợp lệ (H=G8, m1=D10, m2=D11) - Bỏ qua: " + Path.GetFileName(file));
-                        GlobalHelper.AddDetailRunning(listBox, "-------------------------------------------------------------------------------------------------------------------------------------------------");
+                        GlobalHelper.AddDetailRunning(listBox, Constants.Icon.Space);
                         continue;
                     }
 
@@ -86,8 +86,8 @@ namespace ZALRERIA.Services
 
                     WriteCsvXY(csvPath, points);
 
-                    GlobalHelper.AddDetailRunning(listBox, $"{"✔️"}Đã tạo: {csvName} ({points.Count} điểm)");
-                    GlobalHelper.AddDetailRunning(listBox, "-------------------------------------------------------------------------------------------------------------------------------------------------");
+                    GlobalHelper.AddDetailRunning(listBox, $"{Constants.Icon.Done}Đã tạo: {csvName} ({points.Count} điểm)");
+                    GlobalHelper.AddDetailRunning(listBox, Constants.Icon.Space);
                 }
                 catch (OperationCanceledException)
                 {

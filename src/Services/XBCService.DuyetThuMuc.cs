@@ -126,7 +126,7 @@ namespace ZALRERIA.Services
                         {
                             GlobalHelper.AddDetailRunning(listBox, "❌" + Path.GetFileName(file) + " không phải file tính xử lý đất yếu - Bỏ qua!");
                         }
-                        GlobalHelper.AddDetailRunning(listBox, "-------------------------------------------------------------------------------------------------------------------------------------------------");
+                        GlobalHelper.AddDetailRunning(listBox, Constants.Icon.Space);
                     }
                     catch (Exception ex)
                     {
