@@ -1,14 +1,5 @@
 using System;
 using System.Windows.Forms;
-using System.Security;
-using System.Security.Cryptography.X509Certificates;
-using System.Security.Cryptography;
-using System.Runtime;
-using System.Management;
-using Microsoft.Win32;
-using Newtonsoft.Json;
-using MaterialSkin;
-using MaterialSkin.Controls;
 using System.Runtime.InteropServices;
 
 namespace ZALRERIA

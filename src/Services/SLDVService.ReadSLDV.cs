@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ZALRERIA.Models;
-using ZALRERIA.Services;
 using static ZALRERIA.Services.VeMatCatService;
 
 namespace ZALRERIA.Services

@@ -1,14 +1,7 @@
 using System;
 using Microsoft.VisualBasic;
-using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Runtime.CompilerServices;
-using System.Collections.Concurrent;
-using Newtonsoft.Json.Linq;
 using System.Windows.Forms;
-using Microsoft.CSharp.RuntimeBinder;
 using System.Threading;
-using System.Diagnostics.Eventing.Reader;
 using ZALRERIA.Models;
 
 namespace ZALRERIA.Services

@@ -1,4 +1,3 @@
-using MaterialSkin.Controls;
 using System;
 using Microsoft.VisualBasic;
 using System.Collections.Generic;

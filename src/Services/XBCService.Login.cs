@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
-using System.Windows.Forms;
 using ZALRERIA.Models;
 
 namespace ZALRERIA.Services

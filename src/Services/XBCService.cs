@@ -1,10 +1,5 @@
-using MaterialSkin.Controls;
-using System;
 using Microsoft.VisualBasic;
-using System.Runtime.CompilerServices;
-using Microsoft.CSharp.RuntimeBinder;
 using System.Drawing;
-using System.Management;
 using System.Threading;
 using System.Windows.Forms;
 
