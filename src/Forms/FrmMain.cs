@@ -74,7 +74,7 @@ namespace ZALRERIA.Forms
                         await Task.Run(() => {
                             _xbcService.TongHopTuChonThuMuc_DeQuy(folderPath, lsbXBC, _cts.Token);
                         });
-                        MessageBox.Show($"Đã tổng hợp xong các phân đoạn!", "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show("Đã tổng hợp xong các phân đoạn!", "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                     else
                     {

@@ -33,7 +33,7 @@ namespace ZALRERIA.Services
                         if (sheetTL != null)
                         {
                             hasTL = true;
-                            GlobalHelper.AddDetailRunning(listBox, $"       🖋Cập nhật số liệu địa chất: γw, Cc, Cr, Pc, modun biến dạng, φCU, C, φ, mô hình");
+                            GlobalHelper.AddDetailRunning(listBox, $"{Constants.Icon.Write}Cập nhật số liệu địa chất: γw, Cc, Cr, Pc, modun biến dạng, φCU, C, φ, mô hình");
                             var tenLopData = sheetTL.Range["C19", "C28"].Value2 as object[,];
                             object[][] sl = new object[10][];
                             for (int i = 0; i < 10; i++)
@@ -82,7 +82,7 @@ namespace ZALRERIA.Services
                             sheetTL.Range["F19", "F28"].Value2 = phanLopTrongLuong;
                             sheetTL.Range["I19", "P28"].Value2 = phanLopChiTieu;
 
-                            GlobalHelper.AddDetailRunning(listBox, $"       🗑Xóa kết quả phân lớp địa chất cũ");
+                            GlobalHelper.AddDetailRunning(listBox, $"{Constants.Icon.Trash}Xóa kết quả phân lớp địa chất cũ");
                             sheetTL.Range["A36", "B79"].Value2 = string.Empty;
                         }
                         if (hasTL && sheetQDBD != null)
@@ -103,7 +103,7 @@ namespace ZALRERIA.Services
                                 }
                             }
                             
-                            GlobalHelper.AddDetailRunning(listBox, $"       🖋Cập nhật hệ số rỗng eo theo cấp áp lực");
+                            GlobalHelper.AddDetailRunning(listBox, $"{Constants.Icon.Write}Cập nhật hệ số rỗng eo theo cấp áp lực");
                             var phanLopHSR = sheetQDBD.Range["A4", "A13"].Value2 as object[,];
                             var phanLopHSRVars = new object[10, 9];
                             for (int i = 0; i < 10; i++)
@@ -131,7 +131,7 @@ namespace ZALRERIA.Services
 
                             sheetQDBD.Range["B4", "J13"].Value2 = phanLopHSRVars;
 
-                            GlobalHelper.AddDetailRunning(listBox, $"       🖋Cập nhật hệ số cố kết Cv theo cấp áp lực");
+                            GlobalHelper.AddDetailRunning(listBox, $"{Constants.Icon.Write}Cập nhật hệ số cố kết Cv theo cấp áp lực");
                             var phanLopCv = sheetQDBD.Range["A18", "A27"].Value2 as object[,];
                             var phanLopCvVal = new object[10, 9];
                             for (int i = 0; i < 10; i++)
@@ -161,7 +161,7 @@ namespace ZALRERIA.Services
 
                         if (hasTL && sheetKCAD != null)
                         {
-                            GlobalHelper.AddDetailRunning(listBox, $"       🖋Cập nhật các lớp kết cấu áo đường");
+                            GlobalHelper.AddDetailRunning(listBox, $"{Constants.Icon.Write}Cập nhật các lớp kết cấu áo đường");
                             int startRow = 3;
                             int endRow = 14;
                             int rowCount = endRow - startRow + 1; // = 12

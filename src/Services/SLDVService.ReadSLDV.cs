@@ -13,7 +13,7 @@ namespace ZALRERIA.Services
     {
         public SLDVModel ReadSLDVDynamic(string folderPath, ListBox listBox, System.Threading.CancellationToken _token)
         {
-            GlobalHelper.AddDetailRunning(listBox, $"🕜 Tìm file SLDV.xlsx để đọc số liệu đầu vào...");
+            GlobalHelper.AddDetailRunning(listBox, $"{Constants.Icon.Start} Tìm file SLDV.xlsx để đọc số liệu đầu vào...");
             SLDVModel model = new SLDVModel();
             string filePath = Path.Combine(folderPath, "SLDV.xlsx");
 
@@ -21,7 +21,7 @@ namespace ZALRERIA.Services
             {
                 throw new FileNotFoundException("Không tìm thấy 'SLDV.xlsx' trong thư mục đã chọn.");
             }
-            GlobalHelper.AddDetailRunning(listBox, $"✔️Đã tìm thấy file SLDV.xlsx!");
+            GlobalHelper.AddDetailRunning(listBox, $"{Constants.Icon.Done}Đã tìm thấy file SLDV.xlsx!");
             dynamic excelApp = null;
             dynamic workbook = null;
             dynamic worksheetSLDC = null;
@@ -35,7 +35,7 @@ namespace ZALRERIA.Services
                 excelApp.DisplayAlerts = false;
 
                 workbook = excelApp.Workbooks.Open(filePath, ReadOnly: true, UpdateLinks: 0);
-                GlobalHelper.AddDetailRunning(listBox, $"📖 Đọc số liệu địa chất đầu vào...");
+                GlobalHelper.AddDetailRunning(listBox, $"{Constants.Icon.Read} Đọc số liệu địa chất đầu vào...");
                 try
                 {
                     worksheetSLDC = excelApp.Worksheets["SLDC"];
@@ -96,7 +96,7 @@ namespace ZALRERIA.Services
                         }
                         SoilList.Add(soilLayer);
                     }
-                    GlobalHelper.AddDetailRunning(listBox, $"📖 Đọc số liệu các lớp kết cấu áo đường...");
+                    GlobalHelper.AddDetailRunning(listBox, $"{Constants.Icon.Read} Đọc số liệu các lớp kết cấu áo đường...");
                 }
                 // --- Đọc sheet "KCAD" ---
                 try
@@ -135,7 +135,7 @@ namespace ZALRERIA.Services
                 // Lưu vào model
                 model.SoilDic = SoilList.ToDictionary(s => s.Layer);
                 model.KCADs = KCADs;
-                GlobalHelper.AddDetailRunning(listBox, $"✔️ Đọc xong số liệu đầu vào");
+                GlobalHelper.AddDetailRunning(listBox, $"{Constants.Icon.Done} Đọc xong số liệu đầu vào");
                 return model;
             }
             finally
