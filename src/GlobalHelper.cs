@@ -26,7 +26,7 @@ namespace ZALRERIA
             }
             return null;
         }
-        public static void AddDetailRunning(this System.Windows.Forms.ListBox listBox, string message)
+        public static void AddDetailRunning(this ListBox listBox, string message)
         {
             listBox.Invoke(new Action(() => {
                 listBox.Items.Add(message);
@@ -36,11 +36,11 @@ namespace ZALRERIA
 
         public static void ReleaseCom(dynamic comObj)
         {
-            if (comObj != null && System.Runtime.InteropServices.Marshal.IsComObject(comObj))
+            if (comObj != null && Marshal.IsComObject(comObj))
             {
                 try
                 {
-                    System.Runtime.InteropServices.Marshal.FinalReleaseComObject(comObj);
+                    Marshal.FinalReleaseComObject(comObj);
                 }
                 catch { }
             }

@@ -43,7 +43,7 @@ namespace ZALRERIA.Services
                                 string tenLop = (rawValue ?? "").ToString().Trim();
                                 if (!string.IsNullOrWhiteSpace(tenLop) && sldv.SoilDic.TryGetValue(tenLop, out var model))
                                 {
-                                    var phanLop = new object[]
+                                    sl[i] = new object[]
                                     {
                                         model.Gamma,
                                         model.Cc,
@@ -54,12 +54,10 @@ namespace ZALRERIA.Services
                                         model.Phi,
                                         model.Model
                                     };
-                                    sl[i] = phanLop;
                                 }
                                 else
                                 {
-                                    var phanLop = new object[] { 0, 0, 0, 0, 0, 0, 0, "" };
-                                    sl[i] = phanLop;
+                                    sl[i] = new object[] { 0, 0, 0, 0, 0, 0, 0, "" };
                                 }
                             }
                             var phanLopTrongLuong = new object[10, 1];
@@ -165,7 +163,7 @@ namespace ZALRERIA.Services
                             int startRow = 3;
                             int endRow = 14;
                             int rowCount = endRow - startRow + 1; // = 12
-                            int dataRows = System.Math.Min(sldv.KCADs?.Count ?? 0, rowCount);
+                            int dataRows = Math.Min(sldv.KCADs?.Count ?? 0, rowCount);
 
                             var kcadArr = new object[rowCount, 3];
 

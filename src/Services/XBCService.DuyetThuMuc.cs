@@ -128,10 +128,6 @@ namespace ZALRERIA.Services
                         }
                         GlobalHelper.AddDetailRunning(listBox, Constants.Icon.Space);
                     }
-                    catch (Exception ex)
-                    {
-                    throw ex;
-}
                     finally
                     {
                         // Release resources

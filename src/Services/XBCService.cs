@@ -37,7 +37,7 @@ namespace ZALRERIA.Services
             // định dạng dữ liệu sẽ tổng hợp thành bảng biểu
             dynamic rangeHeaders = worksheet.Range[worksheet.Cells[1, 1], worksheet.Cells[1, headers.Length]];
             rangeHeaders.Font.Bold = true;
-            rangeHeaders.Interior.Color = System.Drawing.ColorTranslator.ToOle(Color.LightYellow);
+            rangeHeaders.Interior.Color = ColorTranslator.ToOle(Color.LightYellow);
             rangeHeaders.HorizontalAlignment = -4108;
 
             dynamic tableRange = worksheet.Range[worksheet.Cells[1, 1], worksheet.Cells[lastRow - 1, headers.Length]];
@@ -46,10 +46,9 @@ namespace ZALRERIA.Services
             borders.Weight = 2;
 
             // Thiết lập Font Arial cho toàn bộ dữ liệu
-            dynamic fullDataRange = tableRange;
-            fullDataRange.Font.Name = "Arial";
-            fullDataRange.Font.Size = 10;
-            fullDataRange.HorizontalAlignment = -4108;
+            tableRange.Font.Name = "Arial";
+            tableRange.Font.Size = 10;
+            tableRange.HorizontalAlignment = -4108;
             worksheet.Columns.AutoFit();
 
             // Thiết lập màu xen kẽ cho hàng
@@ -59,7 +58,7 @@ namespace ZALRERIA.Services
                 if (row % 2 == 0)
                 {
                     dynamic rowRange = worksheet.Range[worksheet.Cells[row, 1], worksheet.Cells[row, headers.Length]];
-                    rowRange.Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.FromArgb(242, 242, 242));
+                    rowRange.Interior.Color = ColorTranslator.ToOle(Color.FromArgb(242, 242, 242));
                 }
             }
 
