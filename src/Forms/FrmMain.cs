@@ -45,13 +45,7 @@ namespace ZALRERIA.Forms
 
         private async void btnExport_Click(object sender, EventArgs e)
         {
-            // Dispose a cancelled source before replacing it. One that was never cancelled stays
-            // here for the next start.
-            if (_cts == null || _cts.IsCancellationRequested)
-            {
-                _cts?.Dispose();
-                _cts = new CancellationTokenSource();
-            }
+            RenewCancelledTokenSource();
             using (FolderBrowserDialog folderDialog = new FolderBrowserDialog())
             {
                 try
@@ -101,11 +95,7 @@ namespace ZALRERIA.Forms
 
         private async void btnDienSLDV_Click(object sender, EventArgs e)
         {
-            if (_cts == null || _cts.IsCancellationRequested)
-            {
-                _cts?.Dispose();
-                _cts = new CancellationTokenSource();
-            }
+            RenewCancelledTokenSource();
             using (FolderBrowserDialog folderDialog = new FolderBrowserDialog { Description = "Chọn thư mục chứa SLDV.xlsx" })
             {
                 if (folderDialog.ShowDialog() != DialogResult.OK)
@@ -239,6 +229,17 @@ namespace ZALRERIA.Forms
                 Application.Exit();
         }
 
+        // Dispose a cancelled source before replacing it. One that was never cancelled stays
+        // here for the next start.
+        private void RenewCancelledTokenSource()
+        {
+            if (_cts == null || _cts.IsCancellationRequested)
+            {
+                _cts?.Dispose();
+                _cts = new CancellationTokenSource();
+            }
+        }
+
         private void Guide()
         {
             string url = "https://soil-tools.example/phan-mem-xu-ly-dat-yeu-v2-2025-36.html";
@@ -256,11 +257,7 @@ namespace ZALRERIA.Forms
 
         private async void btnVeMatCat_Click(object sender, EventArgs e)
         {
-            if (_cts == null || _cts.IsCancellationRequested)
-            {
-                _cts?.Dispose();
-                _cts = new CancellationTokenSource();
-            }
+            RenewCancelledTokenSource();
             using (FolderBrowserDialog folderDialog = new FolderBrowserDialog { Description = "Chọn thư mục chứa các file tính toán" })
             {
                 if (folderDialog.ShowDialog() != DialogResult.OK)
